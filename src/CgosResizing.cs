@@ -34,6 +34,8 @@ namespace ResizingNoDamierCng
                 Thread.Sleep(1000);
                 Environment.Exit(0);
             }
+            Cgos.CgosBoardClose(hCgos);
+            Cgos.CgosLibUninitialize();
 
         }
 
@@ -49,8 +51,11 @@ namespace ResizingNoDamierCng
                 // The register byte is read as an unsigned number, so version ranges from 0 to 255
                 // and anything from 2 upward passes.
                 int version = int.Parse(data.ToString());
-                if (version >= 2)
+                if (version >= 2) {
+                    Cgos.CgosBoardClose(hCgos);
+                    Cgos.CgosLibUninitialize();
                     return true;
+                }
                 else {
                     MessageBox.Show("Cette fonction n'est pas implémentée dans ce produit !", "Erreur Resizing - version", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     Thread.Sleep(1000);
@@ -98,6 +103,8 @@ namespace ResizingNoDamierCng
                 // checkVersion and 0 from setProjSize.
                 Environment.Exit(404);
             }
+            Cgos.CgosBoardClose(userCgosNb2);
+            Cgos.CgosLibUninitialize();
 
         }
     }

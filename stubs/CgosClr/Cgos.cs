@@ -20,6 +20,16 @@ namespace CgosClr
             return true;
         }
 
+        public static bool CgosBoardClose(uint handle)
+        {
+            return true;
+        }
+
+        public static bool CgosLibUninitialize()
+        {
+            return true;
+        }
+
         public static unsafe bool CgosI2CWrite(uint handle, uint unit, byte address, ref byte firstByte, uint count)
         {
             string line = "I2C " + address.ToString("X2") + ":";
