@@ -141,6 +141,8 @@ namespace ResizingNoDamierCng
 
             writer.Close();
             reader.Close();
+            cmd.WaitForExit();
+            cmd.Close();
 
         }
 
@@ -171,6 +173,8 @@ namespace ResizingNoDamierCng
 
             writer.Close();
             reader.Close();
+            cmd.WaitForExit();
+            cmd.Close();
         }
 
         public void initCalibFromSettings(string widthStr)
@@ -206,6 +210,8 @@ namespace ResizingNoDamierCng
 
             writer.Close();
             reader.Close();
+            cmd.WaitForExit();
+            cmd.Close();
         }
 
         public void writeNewMode(int newInitWidth, int newInitHeight)
