@@ -44,13 +44,12 @@ namespace ResizingNoDamierCng
             Cgos.CgosLibInitialize();
             Cgos.CgosBoardOpen(0, 0, 0, ref hCgos);
 
-            byte regAdressPic = 0x26;
             byte index = 0xF1;
             byte data = 0xFF;
-            if (Cgos.CgosI2CReadRegister(hCgos, i2cCongatecI2CIndex, regAdressPic, index, ref data)) {
+            if (Cgos.CgosI2CReadRegister(hCgos, i2cCongatecI2CIndex, (byte)picAddress, index, ref data)) {
                 // The register byte is read as an unsigned number, so version ranges from 0 to 255
                 // and anything from 2 upward passes.
-                int version = int.Parse(data.ToString());
+                int version = data;
                 if (version >= 2) {
                     Cgos.CgosBoardClose(hCgos);
                     Cgos.CgosLibUninitialize();
@@ -81,8 +80,6 @@ namespace ResizingNoDamierCng
         {
             UInt32 userCgosNb2 = 0;
             UInt32 startIndex2 = 0;
-            UInt32 i2cCongatecI2CIndex2 = 0x00;
-            int daddressPicBoard = 0x26;
             Cgos.CgosLibInitialize();
             // The handle is written into userCgosNb2, the same variable passed as the first
             // argument, so that value is replaced by the opened board handle.
@@ -96,7 +93,7 @@ namespace ResizingNoDamierCng
             dataToSend[4] = (byte)((h & 0xFF00) >> 8);
 
 
-            if (!Cgos.CgosI2CWrite(userCgosNb2, i2cCongatecI2CIndex2, (byte)daddressPicBoard, ref dataToSend[0], 5)) {
+            if (!Cgos.CgosI2CWrite(userCgosNb2, i2cCongatecI2CIndex, (byte)picAddress, ref dataToSend[0], 5)) {
                 MessageBox.Show("Cette fonction n'est pas implémentée dans ce produit !", "Erreur sauvegarde mode", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 Thread.Sleep(1000);
                 // A failed write ends the process with exit code 404, unlike the -1 from
