@@ -137,7 +137,7 @@ namespace ResizingNoDamierCng
             writer.WriteLine(s);
             writer.WriteLine("exit");
 
-            string result = reader.ReadToEnd() + "*******************";
+            reader.ReadToEnd();
 
             writer.Close();
             reader.Close();
@@ -169,7 +169,7 @@ namespace ResizingNoDamierCng
             writer.WriteLine(s);
             writer.WriteLine("exit");
 
-            string result = reader.ReadToEnd() + "*******************";
+            reader.ReadToEnd();
 
             writer.Close();
             reader.Close();
@@ -206,7 +206,7 @@ namespace ResizingNoDamierCng
             writer.WriteLine(launchCalibrationCmd);
             writer.WriteLine("exit");
 
-            string result = reader.ReadToEnd() + "*******************";
+            reader.ReadToEnd();
 
             writer.Close();
             reader.Close();
